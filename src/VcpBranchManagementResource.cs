@@ -1,0 +1,3 @@
+namespace Ixtetor.Vcp.BranchManagement.Localization;
+
+public class VcpBranchManagementResource { }
